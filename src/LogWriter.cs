@@ -52,9 +52,9 @@ namespace Logging
 
         private void setDate()
         {
-            // The pattern gives 12 digits, and "hh" is the 12-hour clock: 15:04:09 on 7 Mar 2024
-            // becomes 240307030409.
-            String date = DateTime.Now.ToString("yyMMddhhmmss");
+            // The pattern gives 12 digits on the 24-hour clock: 15:04:09 on 7 Mar 2024
+            // becomes 240307150409.
+            String date = DateTime.Now.ToString("yyMMddHHmmss");
             XmlNode child = xmlDoc.CreateElement("Datetime");
             child.InnerText = date;
             root.AppendChild(child);
