@@ -88,7 +88,7 @@ namespace Logging
 
         public void addInfo(XmlNode additionalInfo)
         {
-            root.AppendChild(additionalInfo);
+            root.AppendChild(xmlDoc.ImportNode(additionalInfo, true));
         }
     }
 
