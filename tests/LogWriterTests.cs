@@ -19,16 +19,6 @@ namespace Logging.Tests
             return doc.DocumentElement;
         }
 
-        private static string names(XmlElement root)
-        {
-            string result = "";
-            foreach (XmlNode child in root.ChildNodes)
-            {
-                result += child.Name + "=" + child.InnerText + ";";
-            }
-            return result;
-        }
-
         [Fact]
         public void NewLogReplacesEarlierLogWithNameAndStartTime()
         {
@@ -59,11 +49,10 @@ namespace Logging.Tests
             log.setWarranty("W-100");
             log.setErrorCode("E-7");
             log.setResult("Passed");
-            Assert.Equal("", names(readLog()));
+            Assert.Equal("", readLog().InnerXml);
 
             log.write();
-            string entries = names(readLog());
-            Assert.EndsWith("WarrantyID=W-100;Error=E-7;Result=Passed;", entries);
+            Assert.EndsWith("<WarrantyID>W-100</WarrantyID><Error>E-7</Error><Result>Passed</Result>", readLog().InnerXml);
         }
 
         [Fact]
@@ -78,7 +67,7 @@ namespace Logging.Tests
             log.addInfo(info);
             log.write();
 
-            Assert.Equal("ok", readLog().SelectSingleNode("Info/Fan").InnerText);
+            Assert.EndsWith("<Info><Fan>ok</Fan></Info>", readLog().InnerXml);
         }
     }
 }
